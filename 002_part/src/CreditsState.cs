@@ -1,0 +1,26 @@
+using UnityEngine;
+
+
+
+public class CreditsState : DNGameState {
+	public DNGuiObject buttonBack;
+
+	public override void Init () {
+		base.Init ();
+		buttonBack.SetHandler (OnBackTouch);
+	}
+	
+	private void OnBackTouch(){
+		RunHideGuiTweens(); 
+		// Pops after 0.55s to let the hide tweens play before the state is removed.
+		AddGameObject(new DNTimer(DNStateManager.GetInstance().PopState, 0.55f, 1));
+	}
+
+	private void OnHideEnded(){
+		DNStateManager.GetInstance().PopState();
+	}
+
+	public override void OnAndroidBackTouch () {
+		OnBackTouch();
+	}
+}

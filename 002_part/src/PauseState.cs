@@ -1,0 +1,42 @@
+using UnityEngine;
+using DN;
+using DN.TweenManaging.TweenTypes;
+
+
+public class PauseState : DNGameState 
+{
+	public DNButtonUpDownIcon continueButton;
+	public DNButtonUpDownIcon exitButton;
+
+	public PauseState():base()
+    {
+	}
+
+    public override void Init()
+    {
+        exitButton.SetHandler(OnExitTouch);
+        continueButton.SetHandler(OnContinueTouch);
+    }
+
+    void OnContinueTouch()
+    {
+        RunHideGuiTweens();
+        // Pops this pause state 0.7 seconds later, giving the hide tweens started above time to
+        // play before play resumes.
+        AddGameObject(new DN.DNTimer(DN.DNStateManager.GetInstance().PopState, 0.7f, 1));
+    }
+
+	void OnExitTouch()
+	{
+		DN.DNStateManager.GetInstance().PushState<PauseToMainMeneTransitionState>();
+	}
+	
+	/// <summary>
+	/// The back button goes through the same resume path, so it also hides the controls before
+	/// popping.
+	/// </summary>
+	public override void OnAndroidBackTouch()
+	{
+		OnContinueTouch();
+	}
+}

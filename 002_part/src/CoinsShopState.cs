@@ -135,7 +135,7 @@ public partial class CoinsShopState : DNGameState {
 		coins.text = GameData.GetInstance().GetCoins().ToString();
 	}
 	
-	private void OnShowRewarded(bool result){
+	public void OnShowRewarded(bool result){
 		if (result){
 			// The reward is added before animating, so the animation runs from the new total minus
 			// 20, e.g. 120 to 140.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using DN;
-using DN.TweenManaging.TweenTypes;
 
 
 public class PauseState : DNGameState 

@@ -1,0 +1,5 @@
+namespace DN {
+
+	public class DNFlatRoundButton : DNGuiObject {
+	}
+}

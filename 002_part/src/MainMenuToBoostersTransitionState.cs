@@ -1,0 +1,3 @@
+// The screen it leads to is not part of this code.
+public class MainMenuToBoostersTransitionState : DNGameState {
+}

@@ -1,0 +1,6 @@
+public class WantToBeNotifiedState : DNGameState {
+
+	public override void Init(){
+		GameData.GetInstance().OnNotifyAsked();
+	}
+}

@@ -71,7 +71,9 @@ namespace UnityEngine
 		}
 
 		static void Invoke(Component component, string methodName, object value) {
-			MethodInfo method = component.GetType().GetMethod(methodName, Methods);
+			MethodInfo method = null;
+			for (Type type = component.GetType(); method == null && type != null; type = type.BaseType)
+				method = type.GetMethod(methodName, Methods | BindingFlags.DeclaredOnly);
 			object[] args = method?.GetParameters().Length > 0 ? new[] { value } : null;
 			method?.Invoke(component, BindingFlags.DoNotWrapExceptions, null, args, null);
 		}

@@ -132,8 +132,8 @@ namespace UnityEngine
 	}
 
 	public class Renderer : Behaviour {
-		Material shared;
-		public Material material => shared ??= new Material();
+		Material own;
+		public Material material => own ??= new Material();
 	}
 
 	public class SpriteRenderer : Renderer { public Color color; }

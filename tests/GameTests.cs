@@ -282,6 +282,7 @@ public class GameTests {
 		DailyRewardState daily = Open<DailyRewardState>();
 		daily.SetNumber(2);
 		Assert.Equal(coins + 50, Data.GetCoins());
+		Assert.Equal(coins + 50, PlayerPrefs.GetInt("coins"));
 		Assert.Equal(DateTime.Now.AddDays(1), Data.GetNextDailyRewardTime(), TimeSpan.FromSeconds(5));
 		Wait(1.0f);
 		Assert.StartsWith("23:59:5", daily.nextRewardTimer.text);

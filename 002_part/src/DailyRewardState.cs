@@ -53,11 +53,10 @@ public class DailyRewardState : DNGameState {
 
 		currentReward = rewards[number];
 
-		// Claim and save happen before coins are added, so the reward coins rely on a later save
-		// to persist.
+		// The claim and the reward coins are saved together.
 		GameData.GetInstance().OnGetDailyReward();
-		GameData.GetInstance().Save();
 		GameData.GetInstance().AddCoins(rewardValues[number]);
+		GameData.GetInstance().Save();
 	}
 
 	public override void UpdateLogic(float dt){

@@ -236,6 +236,7 @@ public class GameTests {
 	public void CreditsBackHidesThenPopsAfterTheTweens(){
 		CreditsState credits = Open<CreditsState>();
 		Tap(credits.buttonBack);
+		Back();
 		Wait(0.5f);
 		Assert.Same(credits, Top);
 		Assert.Equal(Vector3.zero, credits.transform.localScale);
@@ -260,6 +261,7 @@ public class GameTests {
 		Assert.Contains("sounds/correct_5", log.ToString());
 		Assert.Single(log.ToString().Split('\n'), line => line.Contains("sounds/correct_1"));
 		Tap(reward.buttonClose);
+		Tap(reward.buttonOk);
 		Wait(0.4f);
 		Assert.IsType<WantToBeNotifiedState>(Top);
 		States.PopState();
@@ -287,6 +289,7 @@ public class GameTests {
 		Wait(1.0f);
 		Assert.StartsWith("23:59:5", daily.nextRewardTimer.text);
 		Tap(daily.buttonOk);
+		Back();
 		Wait(0.4f);
 		PlayState play = Assert.IsType<PlayState>(Top);
 		Wait(1.0f);
@@ -300,6 +303,7 @@ public class GameTests {
 		ForcedBuyFirstUpgradeState forced = Open<ForcedBuyFirstUpgradeState>();
 		Assert.Equal(price.ToString(), forced.upgradePrice.text);
 		Assert.Equal(upgrades.ToString(), forced.upgradeNumber.text);
+		Tap(forced.buttonUpgrade);
 		Tap(forced.buttonUpgrade);
 		Wait(0.4f);
 		Assert.IsType<MainMenuState>(Top);
@@ -316,15 +320,20 @@ public class GameTests {
 
 	[Fact]
 	public void ForcedChallengesTapLeadsToTheChallenges(){
-		Tap(Open<ForcedShowChallengesState>().buttonGoChallenges);
+		ForcedShowChallengesState forced = Open<ForcedShowChallengesState>();
+		Tap(forced.buttonGoChallenges);
+		Tap(forced.buttonGoChallenges);
 		Wait(0.4f);
 		Assert.IsType<MainMenuToChallengesTransitionState>(Top);
+		States.PopState();
+		Assert.Same(forced, Top);
 	}
 
 	[Fact]
 	public void PauseContinueOrBackPopsAfterTheTweens_ExitGoesToTheMainMenu(){
 		PauseState pause = Open<PauseState>();
 		Tap(pause.continueButton);
+		Back();
 		Wait(0.6f);
 		Assert.Same(pause, Top);
 		Wait(0.2f);

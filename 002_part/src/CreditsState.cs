@@ -4,6 +4,7 @@ using UnityEngine;
 
 public class CreditsState : DNGameState {
 	public DNGuiObject buttonBack;
+	private bool hiding = false;
 
 	public override void Init () {
 		base.Init ();
@@ -11,9 +12,12 @@ public class CreditsState : DNGameState {
 	}
 	
 	private void OnBackTouch(){
-		RunHideGuiTweens(); 
-		// Pops after 0.55s to let the hide tweens play before the state is removed.
-		AddGameObject(new DNTimer(DNStateManager.GetInstance().PopState, 0.55f, 1));
+		if (!hiding){
+			hiding = true;
+			RunHideGuiTweens(); 
+			// Pops after 0.55s to let the hide tweens play before the state is removed.
+			AddGameObject(new DNTimer(DNStateManager.GetInstance().PopState, 0.55f, 1));
+		}
 	}
 
 	private void OnHideEnded(){

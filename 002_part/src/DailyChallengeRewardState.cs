@@ -49,6 +49,7 @@ public class DailyChallengeRewardState : DNGameState {
 
 	private void OnCloseTouch(){
 		if (showed){
+			showed = false;
 			RunHideGuiTweens();
 			AddGameObject(new DNTimer(()=>{OnHide();}, 0.3f, 1));
 		}

@@ -96,6 +96,7 @@ public class DailyRewardState : DNGameState {
 
 	private void OnCloseTouch(){
 		if (showed){
+			showed = false;
 			RunHideGuiTweens();
 			AddGameObject(new DNTimer(()=>{OnHide();}, 0.3f, 1));
 		}

@@ -11,6 +11,7 @@ public class ForcedBuyFirstUpgradeState : DNGameState {
 	public Text upgradePrice;
 	public Text upgradeNumber;
 	public Text tapToUpgradeText;
+	private bool hiding = false;
 
 	public override void Init () {
 		base.Init ();
@@ -33,8 +34,11 @@ public class ForcedBuyFirstUpgradeState : DNGameState {
 	}
 
 	private void OnUpgradeTouch(){
-		RunHideGuiTweens();
-		// Pops first, then forwards the touch to the main menu so the real upgrade runs there.
-		AddGameObject(new DNTimer(()=>{DNStateManager.GetInstance().PopState();MainMenuState.g_instance.OnUpgradeTouch();}, 0.3f, 1));
+		if (!hiding){
+			hiding = true;
+			RunHideGuiTweens();
+			// Pops first, then forwards the touch to the main menu so the real upgrade runs there.
+			AddGameObject(new DNTimer(()=>{DNStateManager.GetInstance().PopState();MainMenuState.g_instance.OnUpgradeTouch();}, 0.3f, 1));
+		}
 	}
 }

@@ -6,6 +6,7 @@ public class ForcedShowChallengesState : DNGameState {
 	public DNGuiObject buttonGoChallenges;
 	public GameObject hintArrow;
 	public Text hintText;
+	private bool hiding = false;
 
 	public override void Init () {
 		base.Init ();
@@ -23,8 +24,11 @@ public class ForcedShowChallengesState : DNGameState {
 	}
 
 	private void OnChallengesTouch(){
-		RunHideGuiTweens();
-		// Pushes the challenges transition after the 0.3s hide without popping this prompt.
-		AddGameObject(new DNTimer(()=>{DNStateManager.GetInstance().PushState<MainMenuToChallengesTransitionState>();}, 0.3f, 1));
+		if (!hiding){
+			hiding = true;
+			RunHideGuiTweens();
+			// Pushes the challenges transition after the 0.3s hide without popping this prompt.
+			AddGameObject(new DNTimer(()=>{DNStateManager.GetInstance().PushState<MainMenuToChallengesTransitionState>();}, 0.3f, 1));
+		}
 	}
 }

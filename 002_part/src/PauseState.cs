@@ -6,6 +6,7 @@ public class PauseState : DNGameState
 {
 	public DNButtonUpDownIcon continueButton;
 	public DNButtonUpDownIcon exitButton;
+	private bool hiding = false;
 
 	public PauseState():base()
     {
@@ -19,10 +20,14 @@ public class PauseState : DNGameState
 
     void OnContinueTouch()
     {
-        RunHideGuiTweens();
-        // Pops this pause state 0.7 seconds later, giving the hide tweens started above time to
-        // play before play resumes.
-        AddGameObject(new DN.DNTimer(DN.DNStateManager.GetInstance().PopState, 0.7f, 1));
+        if (!hiding)
+        {
+            hiding = true;
+            RunHideGuiTweens();
+            // Pops this pause state 0.7 seconds later, giving the hide tweens started above time to
+            // play before play resumes.
+            AddGameObject(new DN.DNTimer(DN.DNStateManager.GetInstance().PopState, 0.7f, 1));
+        }
     }
 
 	void OnExitTouch()

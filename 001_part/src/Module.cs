@@ -19,8 +19,10 @@ class Module
 	//插屏广告接口失败
 	public static void isAdShowFailed()	{
 		Debug.Log("xxz, kyxFailed");
-		AndroidJavaObject jc = new AndroidJavaObject("com.studio.shell.assist.SDKAssist");
-		jc.CallStatic("showFailed");
+		using (AndroidJavaObject jc = new AndroidJavaObject("com.studio.shell.assist.SDKAssist"))
+		{
+			jc.CallStatic("showFailed");
+		}
 
 	}
 
@@ -42,8 +44,10 @@ class Module
 	{	
 		Debug.Log("xxz, kyxShowWin");
 
-		AndroidJavaObject jc = new AndroidJavaObject("com.studio.shell.assist.SDKAssist");
-		jc.CallStatic("showWin");
+		using (AndroidJavaObject jc = new AndroidJavaObject("com.studio.shell.assist.SDKAssist"))
+		{
+			jc.CallStatic("showWin");
+		}
 	
 	}
 
@@ -154,9 +158,10 @@ class Module
 	{	
 		Debug.Log("xxz, RemoveAds");
 
-		AndroidJavaObject jc = new AndroidJavaObject("com.studio.shell.assist.SDKAssist");
-
-		jc.CallStatic("onNoAd");
+		using (AndroidJavaObject jc = new AndroidJavaObject("com.studio.shell.assist.SDKAssist"))
+		{
+			jc.CallStatic("onNoAd");
+		}
 	}
 
 	

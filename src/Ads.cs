@@ -15,8 +15,8 @@ public partial class ContinueForAdsState {
 	/// After a watched ad, hides as a close does, then continues instead of losing.
 	/// </summary>
 	public void OnShowRewarded(bool result){
-		if (result && !hidding){
-			hidding = true;
+		if (result && !hiding){
+			hiding = true;
 			RunHideGuiTweens();
 			AddGameObject(new DNTimer(OnAdsHidden, 0.4f, 1));
 		}

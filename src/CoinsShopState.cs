@@ -16,7 +16,7 @@ public partial class CoinsShopState : DNGameState {
 	public DNGuiObject button2;
 	public DNGuiObject button3;
 	public DNGuiObject button4;
-	private bool priceBlinking = false;
+	private bool coinsBlinking = false;
 
 	public static CoinsShopState instance;
 
@@ -59,8 +59,8 @@ public partial class CoinsShopState : DNGameState {
 	/// after the start.
 	/// </summary>
 	public void BlinkCoins(){
-		if (!priceBlinking){
-			priceBlinking = true;
+		if (!coinsBlinking){
+			coinsBlinking = true;
 			// Finishing earlier tweens first makes the current color and scale the resting values
 			// the second tweens return to.
 			coins.DOComplete();
@@ -68,7 +68,7 @@ public partial class CoinsShopState : DNGameState {
 			coins.DOColor(Color.red, 0.15f);
 			coins.DOColor(coins.color, 0.15f).SetDelay(0.15f);
 			coins.transform.DOScale(coins.transform.localScale * 1.5f, 0.15f);
-			coins.transform.DOScale(coins.transform.localScale, 0.15f).SetDelay(0.15f).OnComplete(()=>{priceBlinking = false;});
+			coins.transform.DOScale(coins.transform.localScale, 0.15f).SetDelay(0.15f).OnComplete(()=>{coinsBlinking = false;});
 		}
 	}
 

@@ -15,7 +15,7 @@ public partial class ContinueForAdsState : DNGameState {
 	private float timerValue = 5.0f;
 	private float hideTime = 0.0f;
 	public GameObject progressCircle;
-	private bool hidding = false;
+	private bool hiding = false;
 
 	public static ContinueForAdsState instance;
 
@@ -31,7 +31,7 @@ public partial class ContinueForAdsState : DNGameState {
 
 	public override void UpdateLogic(float dt){
 		base.UpdateLogic(dt);
-		if (hidding){
+		if (hiding){
 			hideTime += dt;
 			// While hiding, the ring drains from where it stopped to zero over 0.25s, e.g. 0.6
 			// remaining reaches 0 after 0.15s.
@@ -41,7 +41,7 @@ public partial class ContinueForAdsState : DNGameState {
 			}
 			progressCircle.GetComponent<Renderer>().material.SetFloat("_Progress", value);
 		}
-		if (!hidding){		
+		if (!hiding){		
 			panel.transform.localScale = Vector3.one * (0.85f + Mathf.Sin(liveTime*7)*0.032f);
 			timerValue -= dt;
 			// Reaching zero is treated the same as the player closing the offer.
@@ -56,8 +56,8 @@ public partial class ContinueForAdsState : DNGameState {
 	private void OnCloseTouch(){
 		// Guards against a second close from timeout, back button or outside touch starting
 		// another pop and lose callback.
-		if (!hidding){
-			hidding = true;
+		if (!hiding){
+			hiding = true;
 			RunHideGuiTweens();
 			// Pop and lose callback wait 0.4s so the hide tweens can finish first.
 			AddGameObject(new DNTimer(()=>{DNStateManager.GetInstance().PopState();loseCallback();}, 0.4f, 1));

@@ -70,9 +70,9 @@ public class DailyRewardState : DNGameState {
 			DateTime rewardTime = GameData.GetInstance().GetNextDailyRewardTime();
 			// Only the Hours, Minutes and Seconds parts are shown, so whole days in the remaining
 			// span do not appear.
-			TimeSpan rewardednessOfTime = rewardTime - DateTime.Now;
+			TimeSpan timeToReward = rewardTime - DateTime.Now;
 
-			nextRewardTimer.text = GameData.To2DigitsString(rewardednessOfTime.Hours) + ":" + GameData.To2DigitsString(rewardednessOfTime.Minutes) + ":" + GameData.To2DigitsString(rewardednessOfTime.Seconds);
+			nextRewardTimer.text = GameData.To2DigitsString(timeToReward.Hours) + ":" + GameData.To2DigitsString(timeToReward.Minutes) + ":" + GameData.To2DigitsString(timeToReward.Seconds);
 			
 			// Once the next reward time passes, the popup fades the timer and closes itself;
 			// nextReached keeps this to one run.

@@ -31,9 +31,9 @@ class Module
 	
 	public static void InitAndroidCustomAPI(){
 		// The object is named "AndroidCustomAPI", and Awake sets the same name again.
-		var AndroidCustomAPI =new GameObject("AndroidCustomAPI");
-		AndroidCustomAPI.AddComponent<AndroidCustomAPI>();
-		GameObject.DontDestroyOnLoad(AndroidCustomAPI);
+		var apiObject =new GameObject("AndroidCustomAPI");
+		apiObject.AddComponent<AndroidCustomAPI>();
+		GameObject.DontDestroyOnLoad(apiObject);
 		Debug.Log("xxz，AndroidCustomAPI");
 
 	}

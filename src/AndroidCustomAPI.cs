@@ -26,21 +26,18 @@ public class AndroidCustomAPI : MonoBehaviour
 		
 		// Exact, case-sensitive matches only; an unknown adtype does nothing, and a null adtype
 		// throws here.
-		bool revive = adtype.Equals("revive");
-		if(revive)
+		if(adtype.Equals("revive"))
 		{
 			Debug.Log("xxz, AndroidCustomAPI.OnRewardCallback(), rewardVideo");
 			ContinueForAdsState.instance.OnShowRewarded(true);
 			
 		}
-		bool doublereward = adtype.Equals("double");
-		if(doublereward)
+		if(adtype.Equals("double"))
 		{
 			Debug.Log("xxz, AndroidCustomAPI.OnRewardCallback(), rewardVideo");
 			LoseState.g_instance.DoubleReward ();
 		}
-		bool adtypecoinshop = adtype.Equals("coinshop");
-		if(adtypecoinshop)
+		if(adtype.Equals("coinshop"))
 		{
 			Debug.Log("xxz, AndroidCustomAPI.OnRewardCallback(), rewardVideo");
 			CoinsShopState.instance.OnShowRewarded(true);
